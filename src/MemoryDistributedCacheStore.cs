@@ -10,13 +10,9 @@ namespace Miberel.Caching.InMemory
         private readonly ISerializer _serializer;
         private MemoryDistributedCache _cache;
         public MemoryDistributedCacheStore(ISerializer serializer) => this._serializer = serializer;
-
         public MemoryDistributedCacheOptions CacheOptions { get; set; }
-
         private MemoryDistributedCache Cache => this._cache ??= new MemoryDistributedCache(Options.Create(this.CacheOptions));
-
         public void Set<T>(string key, T value) => this.Cache.SetString(key, this._serializer.Serialize(value));
-
         public T Get<T>(string key) => this._serializer.Deserialize<T>(this.Cache.GetString(key));
     }
 }

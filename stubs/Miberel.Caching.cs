@@ -1,4 +1,4 @@
-// Stands in for the caching host that loads store types: its contracts and a JSON serializer.
+// Stands in for the caching host.
 using Newtonsoft.Json;
 
 namespace Miberel.Caching
@@ -8,7 +8,6 @@ namespace Miberel.Caching
         public string SerializerType { get; set; }
         public string StoreConfig { get; set; }
     }
-
     public class JsonCacheSerializer : Interfaces.ISerializer
     {
         public string Serialize(object value) => JsonConvert.SerializeObject(value);
@@ -22,13 +21,11 @@ namespace Miberel.Caching.Interfaces
     {
         ICacheStore CreateCacheStore(CacheStoreDefinition cacheStoreInfo);
     }
-
     public interface ICacheStore
     {
         void Set<T>(string key, T value);
         T Get<T>(string key);
     }
-
     public interface ISerializer
     {
         string Serialize(object value);

@@ -8,24 +8,25 @@ using Xunit;
 public class StoreTypeTests
 {
     private readonly IServiceProvider _services = new ServiceCollection().AddSingleton<JsonCacheSerializer>().BuildServiceProvider();
-    private readonly CacheStoreDefinition _json = new() { SerializerType = "Miberel.Caching.JsonCacheSerializer", StoreConfig = "{\"SizeLimit\":10}" };
+    private readonly CacheStoreDefinition _json = new() { SerializerType = "Miberel.Caching.JsonCacheSerializer", StoreConfig = "{'SizeLimit':10}" };
 
     [Fact]
     public void InMemoryStoreKeepsValues()
     {
-        var store = new InMemoryCacheStoreType(this._services).CreateCacheStore(this._json);
-        var list = new List<int> { 1 };
-        store.Set("a", list);
-        list.Add(2);
-        Assert.Equal([1], store.Get<List<int>>("a"));
-        Assert.Equal(0, store.Get<int>("missing"));
-        var plain = new InMemoryCacheStoreType(this._services).CreateCacheStore(new() { SerializerType = " ", StoreConfig = "" });
-        plain.Set("b", list);
-        Assert.Same(list, plain.Get<List<int>>("b"));
+        var type = new InMemoryCacheStoreType(this._services);
+        var store = type.CreateCacheStore(this._json);
+        var plain = type.CreateCacheStore(new());
+        int[] value = [1];
+        store.Set("a", value);
+        plain.Set("a", value);
+        value[0] = 2;
+        Assert.Equal([1], store.Get<int[]>("a"));
+        Assert.Same(value, plain.Get<int[]>("a"));
+        Assert.Equal(0, store.Get<int>("b"));
     }
 
     [Fact]
-    public void MemoryDistributedStoreKeepsValuesWithinSizeLimit()
+    public void DistributedStoreDropsValuesPastSizeLimit()
     {
         var store = new MemoryDistributedCacheStoreType(this._services).CreateCacheStore(this._json);
         store.Set("a", "abc");
