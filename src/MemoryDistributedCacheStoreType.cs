@@ -1,7 +1,6 @@
 using System;
 using Miberel.Caching;
 using Miberel.Caching.Interfaces;
-using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json;
 
